@@ -4,7 +4,7 @@ using Xunit;
 // The scripts share static game state, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts each test from a fresh engine at 1280x720 and runs frames as the engine would.</summary>
+/// <summary>Starts each test from a fresh engine at 1280x720 and feeds input between frames.</summary>
 public abstract class Play
 {
     protected const float FrameTime = 0.02f;
@@ -21,5 +21,52 @@ public abstract class Play
     protected static void Frames(int count)
     {
         for (int i = 0; i < count; i++) Engine.RunFrame(FrameTime);
+    }
+
+    /// <summary>Presses the axis for one frame, which starts the level or lifts a plain pause.</summary>
+    protected static void Nudge(string axis = "Horizontal")
+    {
+        Input.SetAxis(axis, 1);
+        Frames(1);
+        Input.SetAxis(axis, 0);
+    }
+
+    /// <summary>A one-frame mouse click, or a touch that begins, at the middle of a GUI texture.</summary>
+    protected static void Click(GUITexture button, bool touch = false)
+    {
+        Rect inset = button.pixelInset;
+        Vector2 point = new Vector2(inset.x + inset.width / 2, inset.y + inset.height / 2);
+        if (touch) Input.touches = new[] { new Touch { position = point, phase = TouchPhase.Began } };
+        Input.mousePosition = point;
+        Input.SetMouseButton(0, !touch);
+        Frames(1);
+        Input.touches = new Touch[0];
+        Input.SetMouseButton(0, false);
+    }
+
+    /// <summary>Puts a copy of a prefab at a place, as a spawner does, and runs a frame.</summary>
+    protected static Transform Spawn(Transform prefab, Vector3 position)
+    {
+        Transform copy = (Transform)Object.Instantiate(prefab, position, Quaternion.identity);
+        Frames(1);
+        return copy;
+    }
+
+    /// <summary>Holds the right arrow until the level is won or lost, for ten seconds at most.</summary>
+    protected static void RunRight(System.Action beforeFrame = null)
+    {
+        Input.SetAxis("Horizontal", 1);
+        for (int frame = 0; frame < 500 && !GameLogic.isWin && !GameLogic.isDie; frame++)
+        {
+            if (beforeFrame != null) beforeFrame();
+            Frames(1);
+        }
+        Input.SetAxis("Horizontal", 0);
+    }
+
+    protected static void Visit(Transform player, float x, float y = 0.5f)
+    {
+        player.position = new Vector3(x, y, 0);
+        Frames(1);
     }
 }
