@@ -57,6 +57,11 @@ public static class Scenes
         Box("Ground", 50, -0.5f, 200, 1, GroundLayer);
         Box("Abyss", 50, -40, 400, 2, EnemyDestroyLayer);
 
+        // The touch pads come first, so the player reads this frame's touches.
+        level.touchPad = Make<MyToucHPad>("TouchPad");
+        level.touchPad.leftGUITexture = Make<GUITexture>("LeftPad");
+        level.touchPad.rigthGUITexture = Make<GUITexture>("RightPad");
+
         CharacterControllerScript controller = Make<CharacterControllerScript>("Player", 0, 0.5f);
         GameObject player = controller.gameObject;
         player.tag = "Player";
@@ -73,9 +78,7 @@ public static class Scenes
         controller.whatIsGround1 = 1 << GroundLayer;
         controller.whatIsGround2 = 1 << ObjectLayer;
 
-        level.touchPad = controller.touchPad = Make<MyToucHPad>("TouchPad");
-        level.touchPad.leftGUITexture = Make<GUITexture>("LeftPad");
-        level.touchPad.rigthGUITexture = Make<GUITexture>("RightPad");
+        controller.touchPad = level.touchPad;
 
         FireworkControl firework = Make<FireworkControl>("Firework");
         firework.gameObject.AddComponent<ParticleSystem>();
