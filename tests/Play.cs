@@ -23,6 +23,12 @@ public abstract class Play
         for (int i = 0; i < count; i++) Engine.RunFrame(FrameTime);
     }
 
+    /// <summary>Runs frames until done, for twenty seconds at most.</summary>
+    protected static void FramesUntil(System.Func<bool> done)
+    {
+        for (int i = 0; i < 1000 && !done(); i++) Frames(1);
+    }
+
     /// <summary>Presses the axis for one frame, which starts the level or lifts a plain pause.</summary>
     protected static void Nudge(string axis = "Horizontal")
     {

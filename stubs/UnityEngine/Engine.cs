@@ -11,10 +11,13 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static bool unloadRequested;
 
-        internal static List<MonoBehaviour> Behaviours()
+        /// <summary>The components of the active objects, at the time of asking.</summary>
+        internal static List<Component> Components()
         {
-            return objects.Where(o => o.alive).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            return objects.Where(o => o.alive).SelectMany(o => o.components).ToList();
         }
+
+        internal static List<MonoBehaviour> Behaviours() { return Components().OfType<MonoBehaviour>().ToList(); }
 
         /// <summary>
         /// One frame: Awake for behaviours new since the last frame, Start before their first step,

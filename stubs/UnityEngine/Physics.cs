@@ -13,7 +13,7 @@ namespace UnityEngine
 
         static List<Collider2D> Colliders()
         {
-            return Engine.objects.Where(o => o.alive).SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
+            return Engine.Components().OfType<Collider2D>().Where(c => c.enabled).ToList();
         }
 
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
@@ -25,7 +25,7 @@ namespace UnityEngine
 
         internal static void Step(float deltaTime)
         {
-            foreach (Rigidbody2D body in Engine.objects.Where(o => o.alive).SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
+            foreach (Rigidbody2D body in Engine.Components().OfType<Rigidbody2D>())
             {
                 if (body.IsSleeping()) continue;
                 body.transform.position += (Vector3)(body.velocity * deltaTime);
