@@ -11,10 +11,9 @@ public class LevelTests : Play
     [Fact]
     public void LevelStartResetsStateAndLaysOutTheHud()
     {
-        Engine.Unload();
         GameLogic.numberOfStars = 3;
         GameLogic.isWin = GameLogic.isDie = true;
-        GameLogic logic = Scenes.GameLevel1().logic;
+        GameLogic logic = level.logic;
 
         Frames(1);
 
