@@ -49,7 +49,7 @@ namespace UnityEngine
         static void Send(string methodName)
         {
             foreach (MonoBehaviour behaviour in Behaviours())
-                if (behaviour.gameObject.alive && behaviour.enabled && !behaviour.destroyed) behaviour.Call(methodName);
+                if (behaviour.receivesMessages) behaviour.Call(methodName);
         }
 
         /// <summary>Destroys every object of the loaded scene.</summary>
