@@ -462,10 +462,12 @@ public class GameLogic : MonoBehaviour
         }
 
         // Pause ended: push startTime forward by the paused span so CurrentGameTime resumes where
-        // it stopped. E.g. started at 10, paused 30 to 40, at 50 the time shows 30, not 40.
+        // it stopped. E.g. started at 10, paused 30 to 40, at 50 the time shows 30, not 40. A pause
+        // before the start leaves startTime unset, so the first input starts the timer.
         if (!isPause && startPauseTime != 0f)
         {
-            startTime += (Time.time - startPauseTime);
+            if (startTime != 0f)
+                startTime += (Time.time - startPauseTime);
             startPauseTime = 0f;
         }
         #endregion
@@ -473,8 +475,7 @@ public class GameLogic : MonoBehaviour
         #region Timer and bonus Star
         if (isStarting)
         {
-            // Lazily set on the first started frame; relies on 0 meaning unset, so a pause before
-            // start shifts a zero startTime to the pause length and skips this.
+            // Lazily set on the first started frame; 0 means unset.
             if (startTime == 0f)
             {
                 startTime = Time.time;

@@ -31,6 +31,9 @@ public class LevelTests : Play
     {
         GameLogic logic = level.logic;
         Frames(50);
+        Click(logic.PauseButton);
+        Frames(250);
+        Click(logic.MenuPauseButton);
         Assert.Equal("0/60", logic.gameTimeText.text);
 
         Nudge();
