@@ -493,7 +493,9 @@ public class GameLogic : MonoBehaviour
 
         if (isDie)
         {
-            playerDieAnimation.Play();
+            // Played once, while the player is still shown; it is hidden just below.
+            if (player.gameObject.activeSelf)
+                playerDieAnimation.Play();
             playerDieAnimation.loop = false;
             player.gameObject.SetActive(false);
         }
@@ -503,7 +505,8 @@ public class GameLogic : MonoBehaviour
             // Recounted from zero every frame; all conditions are stable after winning, so the
             // total stays the same.
             int finalStarsCounter = 0;
-            playerWinAnimation.Play();
+            if (player.gameObject.activeSelf)
+                playerWinAnimation.Play();
             playerWinAnimation.loop = false;
             player.gameObject.SetActive(false);
 
