@@ -302,11 +302,11 @@ public class GameLogic : MonoBehaviour
         float bonusGUITexturepixelInsetX = Screen.width / 100f;
         float bonusGUITexturepixelInsetY = keyGUITexturepixelInsetY - bonusGUITextureScreenSize;
 
-        keyGUITextFontSize = (int)(Screen.width/25);
-        starGUITextFontSize = (int)(Screen.width / 25);
-        resultTextSizeLose = (int)(Screen.width/5);
-        resultTextSizeWin = (int)(Screen.width / 3);
-        resultTextSizePauseMenu = (int)(Screen.width / 6);
+        keyGUITextFontSize = Screen.width/25;
+        starGUITextFontSize = Screen.width / 25;
+        resultTextSizeLose = Screen.width/5;
+        resultTextSizeWin = Screen.width / 3;
+        resultTextSizePauseMenu = Screen.width / 6;
 
         resultTextPixelOffset = new Vector2(Screen.width/2f, Screen.height*0.6f);
 
@@ -778,29 +778,29 @@ public class GameLogic : MonoBehaviour
         if (Input.touches.Length > 0)
         {
 
-            if (Input.touches[0].phase == TouchPhase.Began && PauseButton.HitTest((Vector3)Input.touches[0].position))
+            if (Input.touches[0].phase == TouchPhase.Began && PauseButton.HitTest(Input.touches[0].position))
             {
                 isPause = true;
                 // Each press toggles the pause menu; isPause stays true here and is cleared
                 // elsewhere.
                 isPauseMenu = !isPauseMenu; //если игра продолжилась кнопкой, то isPauseMenu = false. Click again
             }
-            if (Input.touches[0].phase == TouchPhase.Began && QuitButton.enabled && QuitButton.HitTest((Vector3)Input.touches[0].position))
+            if (Input.touches[0].phase == TouchPhase.Began && QuitButton.enabled && QuitButton.HitTest(Input.touches[0].position))
             {
                 Application.LoadLevel("MainMenu"); // выходим из игры - возвращаемся в главное меню
             }
-            if (Input.touches[0].phase == TouchPhase.Began && RestartButton.enabled && RestartButton.HitTest((Vector3)Input.touches[0].position)) //готовим сцену к новой игре
+            if (Input.touches[0].phase == TouchPhase.Began && RestartButton.enabled && RestartButton.HitTest(Input.touches[0].position)) //готовим сцену к новой игре
             {
                 Application.LoadLevel("GameLevel" + curLevel);
             }
-            if (Input.touches[0].phase == TouchPhase.Began && NextButton.enabled && NextButton.HitTest((Vector3)Input.touches[0].position)) // Переходим на следующий уровень
+            if (Input.touches[0].phase == TouchPhase.Began && NextButton.enabled && NextButton.HitTest(Input.touches[0].position)) // Переходим на следующий уровень
             {
                
                 Application.LoadLevel("GameLevel" + (curLevel + 1));
             }
             // Closing the menu needs the button visible and the menu open, so the same tap cannot
             // reopen it.
-            if (Input.touches[0].phase == TouchPhase.Began && MenuPauseButton.enabled && MenuPauseButton.HitTest((Vector3) Input.touches[0].position) && isPauseMenu) //Меняем состояние видимости кнопки (приходится так делать, т.к. по другому GUI не отображается
+            if (Input.touches[0].phase == TouchPhase.Began && MenuPauseButton.enabled && MenuPauseButton.HitTest(Input.touches[0].position) && isPauseMenu) //Меняем состояние видимости кнопки (приходится так делать, т.к. по другому GUI не отображается
             {
                 isPauseMenu = false;
             }
