@@ -91,8 +91,7 @@ public class GenerateEnemy : MonoBehaviour
         catch
         {
             // создаем объект
-            Transform gm = (Transform)
-                Instantiate(enemyPrefab1, transform.position, transform.rotation);
+            Instantiate(enemyPrefab1, transform.position, transform.rotation);
         }
 
         SoundsLogic.PlaySmilesAppearanceAudio();
@@ -102,8 +101,7 @@ public class GenerateEnemy : MonoBehaviour
 
     private void GenerateNewBonusEnemy()
     {
-        Transform newCircle = (Transform)
-            Instantiate(bonusPrefab1,
+        Instantiate(bonusPrefab1,
                 transform.position,
                 transform.rotation);
 

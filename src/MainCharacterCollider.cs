@@ -26,8 +26,7 @@ public class MainCharacterCollider : MonoBehaviour
         {
             GameLogic.numberOfStars++; // то количество звезд в сумме +=1
             // создаем объект вспышки на месте исчезающей звезды, он останется и после удаления звезды
-            Transform fw = (Transform)
-                Instantiate(fireworkPrefab, objectCollider.transform.position, Quaternion.identity);
+            Instantiate(fireworkPrefab, objectCollider.transform.position, Quaternion.identity);
             // уничтожаем объект звезды
             Destroy(objectCollider.gameObject);
             //play star sound
@@ -38,8 +37,7 @@ public class MainCharacterCollider : MonoBehaviour
         {
             GameLogic.numberOfKeys++; // то количество ключей в сумме +=1
             //create smoke
-            Transform fw = (Transform)
-                Instantiate(fireworkPrefab,
+            Instantiate(fireworkPrefab,
                     objectCollider.transform.position,
                     Quaternion.identity);
             Destroy(objectCollider.gameObject); // уничтожаем объект ключа
