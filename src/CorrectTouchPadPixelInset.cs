@@ -10,10 +10,10 @@ public class CorrectTouchPadPixelInset : MonoBehaviour {
 		
 		// Right pad width is a seventh of the screen; a negative x inset shifts it left of its
 		// anchor by its width plus 10 pixels.
-		float calculated =Screen.width/7f;
+		float padwidth =Screen.width/7f;
 		leftGUITexture.pixelInset =	new Rect(0*8,0,Screen.width/4f,Screen.height/6f);
 		
-		rigthGUITexture.pixelInset =	new Rect(-(calculated+10),0,Screen.width/7f,Screen.height/5f);
+		rigthGUITexture.pixelInset =	new Rect(-(padwidth+10),0,padwidth,Screen.height/5f);
 		
 		
 		

@@ -26,7 +26,7 @@ public class MyToucHPad : MonoBehaviour {
 		leftGUITexture.pixelInset = new Rect(0, 0, Screen.width / 4f, Screen.height / 6f);
 		// The right pad is a seventh of the width wide and flush with the right edge; e.g. 700 px
 		// gives x 600, width 100.
-		rigthGUITexture.pixelInset = new Rect(Screen.width - padwidth, 0, Screen.width / 7f, Screen.height / 5f);
+		rigthGUITexture.pixelInset = new Rect(Screen.width - padwidth, 0, padwidth, Screen.height / 5f);
 	}
 
 	// Use this for initialization
