@@ -270,19 +270,19 @@ public class GameLogic : MonoBehaviour
 
         float pauseButtonScreenSize = Screen.width / 15f;
         // Top-right corner with a 1% margin from both edges.
-        float PauseButtonapixelInsetX = Screen.width - pauseButtonScreenSize - Screen.width / 100f;
-        float PauseButtonapixelInsetY = Screen.height - pauseButtonScreenSize - Screen.height / 100f;
-        PauseButtonpixelInset = new Rect(PauseButtonapixelInsetX, PauseButtonapixelInsetY,
+        float PauseButtonPixelInsetX = Screen.width - pauseButtonScreenSize - Screen.width / 100f;
+        float PauseButtonPixelInsetY = Screen.height - pauseButtonScreenSize - Screen.height / 100f;
+        PauseButtonpixelInset = new Rect(PauseButtonPixelInsetX, PauseButtonPixelInsetY,
             pauseButtonScreenSize,
             pauseButtonScreenSize);
 
         int menuButtonScreenSize = (int)(Screen.width / 20f);
 
         // Timer text sits just left of the pause button, at half its height.
-        float textTimeToEndpixelOffsetX = PauseButtonapixelInsetX - pauseButtonScreenSize / 5;
+        float textTimeToEndpixelOffsetX = PauseButtonPixelInsetX - pauseButtonScreenSize / 5;
 
         textTimeToEndpixelOffset = new Vector2(textTimeToEndpixelOffsetX,
-            PauseButtonapixelInsetY + pauseButtonScreenSize / 2);
+            PauseButtonPixelInsetY + pauseButtonScreenSize / 2);
         textTimeToEndfontSize = menuButtonScreenSize;
 
 
@@ -421,7 +421,7 @@ public class GameLogic : MonoBehaviour
             winStarWidth, winStarWidth);
         #endregion
 
-        #region Collect all keys stars
+        #region Collect all stars
         float winBonusPixelInset_StartPoint2Y =
             winBonusPixelInset_StartPoint3Y +
             winStarWidth*1.2f;
