@@ -9,11 +9,6 @@ public class ActorTests : Play
 
     public ActorTests() { level = Scenes.GameLevel1(); }
 
-    int Played(string clip, float volume = 1f)
-    {
-        return level.sounds.played.Count(p => p.clip.name == clip && p.volume == volume);
-    }
-
     static FireworkControl[] Fireworks() { return Object.FindObjectsOfType(typeof(FireworkControl)).Cast<FireworkControl>().ToArray(); }
 
     [Fact]
@@ -27,7 +22,7 @@ public class ActorTests : Play
         Assert.Null(Physics2D.OverlapPoint(new Vector2(3, 0.5f), ~0));
         Assert.Null(Physics2D.OverlapPoint(new Vector2(4.5f, 0.5f), ~0));
         Assert.Equal(new[] { 3f, 4.5f, 6f }, Fireworks().Select(f => f.transform.position.x));
-        Assert.True(Played("catchStar") == 2 && Played("catchKey") == 1 && Played("doorOpening") == 0);
+        Assert.True(Played(level, "catchStar") == 2 && Played(level, "catchKey") == 1 && Played(level, "doorOpening") == 0);
         Frames(80);
         Assert.Empty(Fireworks());
         Assert.Equal(0, level.door.rotation.eulerAngles.y);
@@ -35,7 +30,7 @@ public class ActorTests : Play
         Input.SetAxis("Horizontal", 1);
         FramesUntil(() => GameLogic.numberOfKeys == 5);
         Input.SetAxis("Horizontal", 0);
-        Assert.Equal(1, Played("doorOpening"));
+        Assert.Equal(1, Played(level, "doorOpening"));
         Frames(10);
         float turned = level.door.rotation.eulerAngles.y;
         Frames(10);
@@ -48,17 +43,17 @@ public class ActorTests : Play
     public void EnemiesSpawnOnlyDuringPlayAndReuseThePool()
     {
         Frames(300);
-        Assert.Equal(0, Played("smilesAppearance"));
+        Assert.Equal(0, Played(level, "smilesAppearance"));
         Nudge();
         Frames(95);
-        Assert.Equal(0, Played("smilesAppearance"));
+        Assert.Equal(0, Played(level, "smilesAppearance"));
         Frames(10);
         BallLogic first = (BallLogic)Assert.Single(Object.FindObjectsOfType(typeof(BallLogic)));
         Assert.Equal(-10, first.transform.position.x);
 
         first.gameObject.SetActive(false);
         GameLogic.freeEnemyBalls1.Enqueue(first.transform);
-        FramesUntil(() => Played("smilesAppearance") == 2);
+        FramesUntil(() => Played(level, "smilesAppearance") == 2);
         Assert.Same(first, Assert.Single(Object.FindObjectsOfType(typeof(BallLogic))));
         Assert.True(first.transform.position == level.generator.transform.position);
 
@@ -74,10 +69,10 @@ public class ActorTests : Play
 
         foreach (string halt in new[] { "isPause", "isWin", "isDie" })
         {
-            int spawned = Played("smilesAppearance");
+            int spawned = Played(level, "smilesAppearance");
             typeof(GameLogic).GetProperty(halt).SetValue(null, true);
             Frames(1000);
-            Assert.Equal(spawned, Played("smilesAppearance"));
+            Assert.Equal(spawned, Played(level, "smilesAppearance"));
             typeof(GameLogic).GetProperty(halt).SetValue(null, false);
         }
     }
@@ -139,9 +134,9 @@ public class ActorTests : Play
         head.gameObject.AddComponent<Rigidbody2D>();
         Scenes.Make<Collider2D>("Crate", 100, 20).gameObject.layer = Scenes.ObjectLayer;
         Frames(1);
-        Assert.Equal(1, Played("heading", 0.1f));
+        Assert.Equal(1, Played(level, "heading", 0.1f));
         Scenes.Make<Collider2D>("Platform", 100, 20).gameObject.layer = 8;
         Frames(1);
-        Assert.Equal(2, Played("heading", 0.1f));
+        Assert.Equal(2, Played(level, "heading", 0.1f));
     }
 }

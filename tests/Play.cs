@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -68,6 +69,12 @@ public abstract class Play
             Frames(1);
         }
         Input.SetAxis("Horizontal", 0);
+    }
+
+    /// <summary>How often the level's sounds played the clip at that volume.</summary>
+    protected static int Played(GameLevel level, string clip, float volume = 1f)
+    {
+        return level.sounds.played.Count(p => p.clip.name == clip && p.volume == volume);
     }
 
     protected static void Visit(Transform player, float x, float y = 0.5f)

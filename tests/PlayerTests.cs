@@ -1,14 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class PlayerTests : Play
 {
-    static int Landings(GameLevel level)
-    {
-        return level.sounds.played.Count(p => p.clip.name == "foxLanding" && p.volume == 0.1f);
-    }
-
     [Fact]
     public void PlayerRunsJumpsTurnsAndLandsOnce()
     {
@@ -37,16 +31,16 @@ public class PlayerTests : Play
         Frames(2);
         Assert.True(level.player.position.y > 1);
         Assert.Equal(new Vector2(8, 14.4f), body.velocity);
-        Assert.Equal(0, Landings(level));
+        Assert.Equal(0, Played(level, "foxLanding", 0.1f));
 
         // Without gravity, the test puts the player back on the ground and stops its rise.
         body.velocity = Vector2.zero;
         Visit(level.player, level.player.position.x);
         Frames(5);
-        Assert.Equal(1, Landings(level));
+        Assert.Equal(1, Played(level, "foxLanding", 0.1f));
         Visit(level.player, level.player.position.x, 5);
         Visit(level.player, level.player.position.x);
-        Assert.Equal(2, Landings(level));
+        Assert.Equal(2, Played(level, "foxLanding", 0.1f));
     }
 
     [Fact]
